@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ScoreManagment : MonoBehaviour {
+	
+	public Text ammoText;
+	
+	private PlayerShooting ammoCount;
+	
+	void Awake(){
+		
+		ammoCount = GameObject.Find ("GunBarrel").GetComponent<PlayerShooting>();
+		
+	}
+	
+	public void Update()
+	{
+		// Shows the rounds left in the GunBarrel magazine every frame.
+		ammoText.text = ammoCount.currentMag.ToString ();
+	}
+}
