@@ -8,7 +8,7 @@ public class PlayerControls : MonoBehaviour {
 	public UIManagment managmentUI;
 	public TurretCannon turret;
 	public UpgradeManagment upgrades;
-	public TurretManager turretManager;
+	public PowerManagment turretManager;
 
 	void Update()
 	{
@@ -56,7 +56,7 @@ public class PlayerControls : MonoBehaviour {
 					}
 					break;
 				case "PowerStation":
-					turretManager.EnablePower();
+					turretManager.ActivatePower();
 					break;
 
 				default:

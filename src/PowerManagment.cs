@@ -13,6 +13,7 @@ public class PowerManagment : MonoBehaviour {
 	}
 
 	public void ActivatePower(){
+		powerIsEnabled = true;
 		rotor1.enabled = true;
 		rotor2.enabled = true;
 		print ("First one works");

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class UpgradeManager : MonoBehaviour {
 	public GameObject computerText;  // A reference to the prompt shown at the upgrade computer.
-	public TurretManager turret;
+	public PowerManagment turret;
 
 	private GameObject upgradeMenuPanel;
 	private bool buttonPressed = false; 
