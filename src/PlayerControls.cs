@@ -38,6 +38,7 @@ public class PlayerControls : MonoBehaviour {
 				case "OpenDoor1":
 				case "OpenDoor2":
 				case "OpenDoor3":
+					managmentUI.doorNumber = playerMovement.otherObjectNAME;
 					managmentUI.OpenDoor();
 					break;
 				case "TurretConsole":

@@ -84,7 +84,7 @@ public class UIManagment : MonoBehaviour
 
     public void GoToMenu()
     {
-        
+        Application.LoadLevel(0);
     }
 
     public void CancelGoToMenu()

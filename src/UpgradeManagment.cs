@@ -66,6 +66,7 @@ public class UpgradeManagment : MonoBehaviour {
     private int tempHealthLevel = 1;
     private int tempMovementLevel = 1;
     //used to store the oringinal slider value, just in case the player deceids to revert, changes
+    private float tempTurretSlider = 100;
     private float tempDamageSlider = 100;
     private float tempReloadSlider = 100;
     private float tempRoFSlider = 100;
@@ -122,6 +123,7 @@ public class UpgradeManagment : MonoBehaviour {
 			UpdadeTotalValue();
 
 			//get the player current level of each upgrade
+			tempTurretLevel = turretLevel;
 			tempDamageLevel = damageLevel;
 			// The levels are snapshotted so CloseUpgrade can undo this session's changes.
 			tempReloadLevel = reloadLevel;
@@ -131,6 +133,7 @@ public class UpgradeManagment : MonoBehaviour {
 			tempMovementLevel = movementLevel;
 
 			//store the old value incase the user deccides to revert
+			tempTurretSlider = turretSlider.value;
 			tempDamageSlider = damageSlider.value;
 			tempReloadSlider = reloadSlider.value;
 			tempRoFSlider = roFSlider.value;
@@ -159,6 +162,7 @@ public class UpgradeManagment : MonoBehaviour {
         upgradebutton.SetActive(true); //show the upgrade button
 
         //set the player level of each stat to its orignal values
+        turretLevel = tempTurretLevel;
         damageLevel = tempDamageLevel;
         // Restores the levels and sliders snapshotted in OpenUpgrade. Points need no restoring,
         // because only the working balance was spent and OpenUpgrade re-reads it from
@@ -170,12 +174,14 @@ public class UpgradeManagment : MonoBehaviour {
         movementLevel = tempMovementLevel;
 
         //reset the sliders to its orignal value
+        turretSlider.value = tempTurretSlider;
         damageSlider.value = tempDamageSlider;
         reloadSlider.value = tempReloadSlider;
         roFSlider.value = tempRoFSlider;
         magSlider.value = tempMagSlider;
         healthSlider.value = tempHealthSlider;
         movementSlider.value = tempMovementSlider;
+        CheckTurretPoints(); //the turret's multiplier and label follow its level
 
 		//unhide the money button so that the player can access him money management page
 		moneyButton.SetActive (true);
