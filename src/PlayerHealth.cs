@@ -159,7 +159,7 @@ public class PlayerHealth : MonoBehaviour
 			});
 		}
 		// The spender board gets money spent times a million, e.g. $150 reports 150000000.
-		moneySpent *= 1000000;
+		long spenderScore = moneySpent * 1000000L;
 		Social.ReportScore(roundsSurvived, "LEADERBOARD_THE_FORTRESS_ID",
 		                   (bool success) => {
 		});
@@ -168,7 +168,7 @@ public class PlayerHealth : MonoBehaviour
 		                   (bool success) => {
 		});
 
-		Social.ReportScore(moneySpent, "LEADERBOARD_THE_SPENDER_ID",
+		Social.ReportScore(spenderScore, "LEADERBOARD_THE_SPENDER_ID",
 		                   (bool success) => {
 		});
 		// The thresholds stack: a 15-round run reports all three achievements.

@@ -222,7 +222,7 @@ public class UpgradeManagment : MonoBehaviour {
         playerShoot.currentMag = playerShoot.magazineSize; //refill mag upgrade
 
         //refill health upgrade
-        if (currentHealthLevel != tempHealthLevel)
+        if (currentHealthLevel != healthLevel)
         {
             playerhealthStat.startingHealth = healthMultiplier;
             playerhealthStat.currentHealth = playerhealthStat.startingHealth;

@@ -57,7 +57,6 @@ namespace UnityEngine {
 		public void SetBool (string name, bool value) { parameters [name] = value; }
 		public void SetFloat (string name, float value) { parameters [name] = value; }
 		public void SetTrigger (string name) { parameters [name] = true; }
-		public bool GetBool (string name) { return parameters.TryGetValue (name, out object value) && (bool)value; }
 	}
 
 	public class Light : Behaviour {
@@ -67,7 +66,6 @@ namespace UnityEngine {
 		readonly Vector3[] positions = new Vector3[2];
 
 		public void SetPosition (int index, Vector3 position) { positions [index] = position; }
-		public Vector3 GetPosition (int index) { return positions [index]; }
 	}
 
 	public class ParticleSystem : Component {
