@@ -1,3 +1,4 @@
+using GooglePlayGames;
 using InControl;
 using UnityEngine;
 using Xunit;
@@ -11,15 +12,16 @@ using Xunit;
 static class Play
 {
 	/// <summary>
-	/// Level 1 anew, with time running, no input held, and one frame run so that it has woken.
+	/// Level 1 anew, not yet woken, with the player signed in, time running and no input held.
 	/// </summary>
 	public static void NewLevel ()
 	{
 		Time.timeScale = 1f;
 		AudioListener.pause = false;
 		InputManager.ActiveDevice = new InputDevice ();
+		PlayGamesPlatform.Activate ().scores.Clear ();
+		Social.localUser.Authenticate (success => { });
 		Level.Build ();
-		Run ("wait 1");
 	}
 
 	public static void Run (params string[] commands)
@@ -27,6 +29,21 @@ static class Play
 		foreach (string command in commands) {
 			Assert.True (Program.Run (command), command);
 		}
+	}
+
+	/// <summary>
+	/// Holds the left stick for some frames, then lets go.
+	/// </summary>
+	public static void Walk (string stick, int frames)
+	{
+		Run ("left " + stick, "wait " + frames, "left 0 0");
+	}
+
+	// From the start to the power station, where A turns the power on.
+	public static void PowerOn ()
+	{
+		Walk ("1 0", 40);
+		Run ("press a");
 	}
 
 	public static T Find<T> (string name)
