@@ -63,7 +63,7 @@ namespace UnityEngine {
 			SceneManager.objects.Add (this);
 		}
 
-		public bool active { get { return activeSelf; } set { activeSelf = value; } }
+		public bool active { get { return activeSelf; } }
 
 		public bool activeInHierarchy {
 			get { return activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
@@ -117,7 +117,7 @@ namespace UnityEngine {
 		public Transform transform { get { return gameObject.transform; } }
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+		public override string name { get { return gameObject.name; } }
 
 		public T GetComponent<T> () {
 			return gameObject.GetComponent<T> ();
