@@ -13,7 +13,6 @@ namespace UnityEngine {
 		}
 
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
-		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
 		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
 		public static Vector3 down { get { return new Vector3 (0, -1, 0); } }
 		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
@@ -148,7 +147,6 @@ namespace UnityEngine {
 
 		public static Color clear { get { return new Color (0, 0, 0, 0); } }
 		public static Color black { get { return new Color (0, 0, 0, 1); } }
-		public static Color white { get { return new Color (1, 1, 1, 1); } }
 		public static Color red { get { return new Color (1, 0, 0, 1); } }
 
 		public static Color Lerp (Color from, Color to, float t) {

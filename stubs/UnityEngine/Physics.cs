@@ -34,7 +34,7 @@ namespace UnityEngine {
 	/// </summary>
 	public class BoxCollider : Collider {
 		public Vector3 center;
-		public Vector3 size = Vector3.one;
+		public Vector3 size = new Vector3 (1, 1, 1);
 
 		internal override Vector3 Min { get { return transform.position + center - size / 2f; } }
 		internal override Vector3 Max { get { return transform.position + center + size / 2f; } }

@@ -7,7 +7,7 @@ namespace UnityEngine.UI {
 	}
 
 	public class Image : Behaviour {
-		public Color color = Color.white;
+		public Color color = new Color (1, 1, 1, 1);
 	}
 
 	/// <summary>
