@@ -48,7 +48,7 @@ public class LeaveGame : MonoBehaviour
 			// Nope!
 
 			// Set the timescale to 1
-			AudioListener.pause = false;
+			AudioListener.pause = audioIsMute;
 			Time.timeScale = 1;
 			
 			// Hide the pause panel
@@ -62,7 +62,7 @@ public class LeaveGame : MonoBehaviour
 		gameIsPaused = false;
 
 		// Turn game back on
-		AudioListener.pause = false;
+		AudioListener.pause = audioIsMute;
 		Time.timeScale = 1;
 		
 		// Hide the pause panel
@@ -73,6 +73,7 @@ public class LeaveGame : MonoBehaviour
 	public void ExitGame ()
 	{
 		// Turn the game back on...
+		AudioListener.pause = false;
 		Time.timeScale = 1;
 		
 		// Hide the pause panel...

@@ -28,12 +28,13 @@ public class UpgradeManager : MonoBehaviour {
 	}
 
 	void OnTriggerExit(Collider other){
+		if(other.gameObject.tag == "Player"){
 	    if (upgradeMenuPanel.active) {
 			upgradeMenuPanel.GetComponent<UpgradeManagment>().CloseUpgrade();
 		}
 
 			computerText.SetActive(false);
 			buttonPressed = false;
-
+		}
 	}
 }

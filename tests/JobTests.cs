@@ -178,6 +178,13 @@ public class JobTests
 		Play.Find<PlayerControls> ("Player").upgrades.shopOpen = true;
 		Play.Run ("press a");
 		Assert.NotNull (GameObject.Find ("UpgradeMenu"));
+		GameObject enemy = Object.FindObjectsOfType<EnemyHealth> () [0].gameObject;
+		enemy.transform.position = new Vector3 (0, 0, 6);
+		Play.Run ("wait 1");
+		enemy.transform.position = new Vector3 (10, 0, 10);
+		Play.Run ("wait 1");
+		Assert.True (prompt.activeSelf);
+		Assert.NotNull (GameObject.Find ("UpgradeMenu"));
 
 		Play.Walk ("0 -1", 30);
 		Assert.False (prompt.activeSelf);

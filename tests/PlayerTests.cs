@@ -71,11 +71,16 @@ public class PlayerTests
 
 		Play.Run ("click LeaveGame.Audio");
 		Assert.True (AudioListener.pause && leave.AudioOff.activeSelf && !leave.AudioOn.activeSelf);
+		Play.Run ("press menu", "press menu");
+		Assert.True (AudioListener.pause);
+		Play.Run ("press menu", "click LeaveGame.ResumeGame");
+		Assert.True (AudioListener.pause);
 		Play.Run ("click LeaveGame.Audio");
 		Assert.True (!AudioListener.pause && leave.AudioOn.activeSelf);
 
 		Play.Run ("press menu");
 		Assert.False (Program.Run ("click LeaveGame.ExitGame"));
 		Assert.Equal (1f, Time.timeScale);
+		Assert.False (AudioListener.pause);
 	}
 }
