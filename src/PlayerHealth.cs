@@ -63,7 +63,7 @@ public class PlayerHealth : MonoBehaviour
 			// audioHurt needs at least three clips, since Range(0,3) returns 0, 1 or 2.
 			int clipToPlay = UnityEngine.Random.Range(0,3);
 
-			audio.PlayOneShot(audioHurt[clipToPlay]);
+			playerAudio.PlayOneShot(audioHurt[clipToPlay]);
 
 			// ... set the colour of the damageImage to the flash colour.
 			damageImage.color = flashColour;
@@ -129,7 +129,7 @@ public class PlayerHealth : MonoBehaviour
 			playerAudio.minDistance = 30f;
 			screenFade.EndSceneLong();
 			conrtolCamera.enabled = false;
-			mainCamera.audio.mute = true;
+			mainCamera.GetComponent<AudioSource>().mute = true;
 			SetScreen(moneySpent,enemyKilled,roundsSurvived);
 
 			// ... it should die.

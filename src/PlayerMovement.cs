@@ -52,7 +52,7 @@ public class PlayerMovement : MonoBehaviour
 	void Start(){
 		// y is zeroed before normalizing so movement stays on the ground plane whatever the camera
 		// pitch; right is forward turned 90° about Y.
-		forward = Camera.mainCamera.transform.forward;
+		forward = Camera.main.transform.forward;
 		forward.y = 0;
 		forward = Vector3.Normalize(forward);
 		right = Quaternion.Euler(new Vector3(0,90,0)) * forward;

@@ -14,7 +14,7 @@ public class JobTests
 	public void TheLeftStickWalksRelativeToTheCameraPastTheDeadZone ()
 	{
 		Play.NewLevel ();
-		Camera.mainCamera.transform.rotation = Quaternion.Euler (new Vector3 (45, 90, 0));
+		Camera.main.transform.rotation = Quaternion.Euler (new Vector3 (45, 90, 0));
 		Transform player = GameObject.FindWithTag ("Player").transform;
 
 		Play.Walk ("0.3 0", 10);
@@ -65,7 +65,7 @@ public class JobTests
 		Play.Run ("wait 10");
 		Assert.Equal (before - 10, health.currentHealth);
 		Assert.Equal (health.flashColour, health.damageImage.color);
-		Assert.True (health.audio.isPlaying);
+		Assert.True (health.GetComponent<AudioSource> ().isPlaying);
 		Assert.Equal (health.currentHealth, Play.Find<Slider> ("HealthBar").value);
 	}
 
@@ -85,8 +85,8 @@ public class JobTests
 
 		Assert.Equal (new[] { "5", "12", "$2500" }, health.gameOverStats.Select (t => t.text));
 		Assert.False (health.UI.activeSelf || health.conrtolCamera.enabled);
-		Assert.True (health.mainCamera.audio.mute);
-		Assert.Equal ("DeathMusic", health.audio.clip.name);
+		Assert.True (health.mainCamera.GetComponent<AudioSource> ().mute);
+		Assert.Equal ("DeathMusic", health.GetComponent<AudioSource> ().clip.name);
 		PlayGamesPlatform games = PlayGamesPlatform.Instance;
 		Assert.Equal (5, games.scores ["LEADERBOARD_THE_FORTRESS_ID"]);
 		Assert.Equal (2500000000L, games.scores ["LEADERBOARD_THE_SPENDER_ID"]);
@@ -158,7 +158,7 @@ public class JobTests
 		Play.Run ("press a");
 		Play.Walk ("-1 0", 90);
 		Play.Run ("press a", "wait 300");
-		Assert.True (turret.turretActive && turret.audio.isPlaying);
+		Assert.True (turret.turretActive && turret.GetComponent<AudioSource> ().isPlaying);
 		Assert.Equal (1, Play.Find<EnemyManager> ("SpawnPoints").enemyKilled);
 	}
 

@@ -46,7 +46,7 @@ namespace UnityEngine {
 		/// <summary>
 		/// The camera tagged MainCamera.
 		/// </summary>
-		public static Camera mainCamera {
+		public static Camera main {
 			get { return GameObject.FindWithTag ("MainCamera")?.GetComponent<Camera> (); }
 		}
 	}

@@ -115,7 +115,6 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 
 		public override string name { get { return gameObject.name; } }
 
