@@ -66,8 +66,8 @@ public class PlayerMovement : MonoBehaviour
 		// Stored variables for input
 		float h = device.LeftStickX;
 		float v = device.LeftStickY;
-		float tempH = device.RightStick.X;
-		float tempV = device.RightStick.Y;
+		float aimH = device.RightStick.X;
+		float aimV = device.RightStick.Y;
 
 		if(h == 0 && v == 0){
 			anim.SetBool("isWalking",false);
@@ -79,10 +79,10 @@ public class PlayerMovement : MonoBehaviour
 		localVel = transform.InverseTransformDirection (AimingRotation);
 		// Right stick past 0.2 on an axis counts as aiming, and past 0.5 also sets shootOK.
 		// localVel above still uses the previous step's aim.
-		if(tempH > 0.2f || tempH < -0.2f || tempV > 0.2f || tempV < -0.2f )
+		if(aimH > 0.2f || aimH < -0.2f || aimV > 0.2f || aimV < -0.2f )
 		{
 			anim.SetBool ("isWalking", false);
-			TurningShooting(tempH,tempV);
+			TurningShooting(aimH,aimV);
 			ShootingAnim(h,v);
 
 			// Aiming slows walking by removeSpeed: 6 − 1 = 5 units per second.
@@ -90,7 +90,7 @@ public class PlayerMovement : MonoBehaviour
 			anim.SetFloat ("XMovement", localVel.z);
 			anim.SetFloat ("YMovement", localVel.x);
 
-			if(tempH > 0.5f || tempH < -0.5f || tempV > 0.5f || tempV < -0.5f )
+			if(aimH > 0.5f || aimH < -0.5f || aimV > 0.5f || aimV < -0.5f )
 			{
 				shootOK = true;
 			}
@@ -105,7 +105,7 @@ public class PlayerMovement : MonoBehaviour
 			Animating(h,v);
 			shootOK = false;
 		}
-		PlayerLeaving();
+		CheckGround();
 	}
 
 	void Move(float h, float v){
@@ -156,9 +156,9 @@ public class PlayerMovement : MonoBehaviour
 		}
 	}
 	
-	void ShootingAnim(float tempH, float tempV){
+	void ShootingAnim(float h, float v){
 		// Called with the left-stick values, so isShooting means moving while aiming.
-		bool isShooting = tempH != 0.0f || tempV != 0.0f;
+		bool isShooting = h != 0.0f || v != 0.0f;
 
 		if (localVel.x > 1) {
 			localVel.x = 1f;
@@ -182,15 +182,14 @@ public class PlayerMovement : MonoBehaviour
 		anim.SetFloat ("YMovement", localVel.z);
 	}
 
-	void PlayerLeaving(){
+	void CheckGround(){
 		//Check what the player is standing on
 
 		RaycastHit hit = new RaycastHit ();
 		// Runs every physics step, so lava costs 1 health per step: 50 per second at Unity's
 		// default 0.02 s fixed step.
 		if (Physics.Raycast (transform.position, Vector3.down, out hit)) {
-			string otherTagF = hit.collider.gameObject.tag;
-			if(otherTagF == "Lava"){
+			if(hit.collider.gameObject.tag == "Lava"){
 				health.TakeDamage(1);
 			}
 		}
