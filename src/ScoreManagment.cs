@@ -5,17 +5,17 @@ public class ScoreManagment : MonoBehaviour {
 	
 	public Text ammoText;
 	
-	private PlayerShooting ammoCount;
+	private PlayerShooting gunStats;
 	
 	void Awake(){
 		
-		ammoCount = GameObject.Find ("GunBarrel").GetComponent<PlayerShooting>();
+		gunStats = GameObject.Find ("GunBarrel").GetComponent<PlayerShooting>();
 		
 	}
 	
 	public void Update()
 	{
 		// Shows the rounds left in the GunBarrel magazine every frame.
-		ammoText.text = ammoCount.currentMag.ToString ();
+		ammoText.text = gunStats.currentMag.ToString ();
 	}
 }

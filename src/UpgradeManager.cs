@@ -5,7 +5,7 @@ public class UpgradeManager : MonoBehaviour {
 	public PowerManagment turret;
 
 	private GameObject upgradeMenuPanel;
-	private bool buttonPressed = false; 
+	private bool promptShown = false; 
 
 	/// <summary>
 	/// Both lookups must run before hiding, as Find and FindGameObjectWithTag cannot find inactive
@@ -21,9 +21,9 @@ public class UpgradeManager : MonoBehaviour {
 	void OnTriggerStay(Collider other){
 		// Shows the prompt once per visit, and only while power is on; OnTriggerExit clears the
 		// flag.
-		if(other.gameObject.tag == "Player" && !buttonPressed && turret.powerIsEnabled){
+		if(other.gameObject.tag == "Player" && !promptShown && turret.powerIsEnabled){
 			computerText.SetActive(true);
-			buttonPressed = true;
+			promptShown = true;
 		}
 	}
 
@@ -34,7 +34,7 @@ public class UpgradeManager : MonoBehaviour {
 		}
 
 			computerText.SetActive(false);
-			buttonPressed = false;
+			promptShown = false;
 		}
 	}
 }
